@@ -1,0 +1,210 @@
+// The Unity player's part: builds in code what the game's scene would hold, art left blank, and
+// runs it on commands read one a line from standard input.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Example {
+    public GameController game;
+    public PlayerController player;
+    public SceneController screens;
+
+    static void Main () {
+        Example example = new Example ();
+        string line;
+        while ((line = Console.ReadLine ()) != null) {
+            example.Command (line.Trim ());
+        }
+    }
+
+    public Example () {
+        GameObject scene = new GameObject ("Scene");
+        scene.SetActive (false);
+
+        player = Add<PlayerController> ("Player", scene);
+        PlayerBody body = Add<PlayerBody> ("Ball", player.gameObject);
+        body.gameObject.AddComponent<Rigidbody2D> ();
+        body.gameObject.AddComponent<CircleCollider2D> ();
+        body.player = player;
+        player.body = body;
+        player.jumpSpeed = 6;
+
+        CameraController cam = Add<CameraController> ("Camera", scene);
+        cam.transform.position = cam.startPos = new Vector3 (0, 0, -10);
+        cam.speed = 5;
+        cam.target = body.transform;
+        cam.bodyPlayer = body;
+
+        game = Add<GameController> ("Game", scene);
+        game.cam = cam;
+        game.player = player;
+        game.input = game.gameObject.AddComponent<InputController> ();
+        game.gameObject.AddComponent<Settings> ();
+        SoundManager sound = game.gameObject.AddComponent<SoundManager> ();
+        sound.source = game.gameObject.AddComponent<AudioSource> ();
+        sound.gameOverClip = new AudioClip { name = "game over" };
+        game.gameObject.AddComponent<MyAnalytic> ();
+        game.gameObject.AddComponent<UnityAnalytic> ();
+        game.gameObject.AddComponent<HeyzappAds> ();
+        game.levelsDelta = 4;
+        game.actPos = 4;
+        game.levelsDB = ScriptableObject.CreateInstance<LevelsDatabase> ();
+        game.levelsDB.levels = new GameObject[] { Strip (), Ring (), Pulse (), Pointer () };
+        GameObject point = UnityPlayer.Prefab ("Pickup");
+        point.tag = Settings.pointTag;
+        point.AddComponent<CircleCollider2D> ();
+        game.points = new GameObject[] { point };
+        game.startPlatform = UnityPlayer.Prefab ("StartPlatform");
+        game.startPlatform.AddComponent<BoxCollider2D> ().size = new Vector2 (3, 0.5f);
+
+        screens = Add<SceneController> ("Screens", scene);
+        screens.mainScreen = Add<MainScene> ("MainScreen", screens.gameObject);
+        screens.deadScreen = Add<DeadScene> ("DeadScreen", screens.gameObject);
+        screens.coinsScreen = Add<CoinsScene> ("CoinsScreen", screens.gameObject);
+        screens.settingsScreen = Add<SettingsScene> ("SettingsScreen", screens.gameObject);
+        screens.gameScreen = Add<GameScene> ("GameScreen", screens.gameObject);
+        screens.aboutScreen = Add<AboutScene> ("AboutScreen", screens.gameObject);
+        foreach (Transform t in screens.transform) {
+            t.gameObject.SetActive (t == screens.mainScreen.transform);
+        }
+        Add<Button> ("Play", screens.mainScreen.gameObject).onClick.AddListener (() => {
+            screens.mainScreen.Hide ();
+            screens.gameScreen.Show ();
+            game.StartGame ();
+        });
+        Add<Button> ("Continue", screens.deadScreen.gameObject).onClick.AddListener (game.ContinueCoins);
+        Add<Button> ("Again", screens.deadScreen.gameObject).onClick.AddListener (game.Again);
+        Add<Button> ("Back", screens.coinsScreen.gameObject).onClick.AddListener (screens.coinsScreen.Back);
+
+        scene.SetActive (true);
+        UnityPlayer.Frame ();
+    }
+
+    static T Add<T> (string name, GameObject parent) where T : Component, new() {
+        GameObject o = new GameObject (name);
+        o.transform.parent = parent.transform;
+        return o.AddComponent<T> ();
+    }
+
+    // A level prefab with its hazard on a child.
+    static T Level<T> (string name, DifficultyLevel high) where T : ILevelComponent, new() {
+        Level level = UnityPlayer.Prefab (name).AddComponent<Level> ();
+        level.high = high;
+        T hazard = Add<T> ("Hazard", level.gameObject);
+        level.components = new ILevelComponent[] { hazard };
+        return hazard;
+    }
+
+    // The hazard's template part, copied by the hazard as children of its own.
+    static GameObject Part (Component hazard) {
+        return Add<BoxCollider2D> ("Part", hazard.gameObject).gameObject;
+    }
+
+    static GameObject Strip () {
+        RepeatedLevelComponent strip = Level<RepeatedLevelComponent> ("Strip", DifficultyLevel.Easy);
+        strip.component = Part (strip);
+        strip.componentCount = 4;
+        strip.moveSpeed = 2;
+        return strip.transform.parent.gameObject;
+    }
+
+    static GameObject Ring () {
+        RotateLevelComponent ring = Level<RotateLevelComponent> ("Ring", DifficultyLevel.Easy);
+        ring.component = Part (ring);
+        ring.parent = ring.gameObject;
+        ring.componentCount = 4;
+        ring.moveSpeed = 2;
+        return ring.transform.parent.gameObject;
+    }
+
+    static GameObject Pulse () {
+        ScaleLevelComponent pulse = Level<ScaleLevelComponent> ("Pulse", DifficultyLevel.Medium);
+        pulse.gameObject.AddComponent<CircleCollider2D> ();
+        pulse.smallScale = new Vector3 (1, 1, 1);
+        pulse.bigScale = new Vector3 (2, 2, 1);
+        pulse.speedScale = 1;
+        pulse.lerp = LerpType.MoveTowards;
+        return pulse.transform.parent.gameObject;
+    }
+
+    static GameObject Pointer () {
+        PointerLevelComponent pointer = Level<PointerLevelComponent> ("Pointer", DifficultyLevel.Medium);
+        pointer.component = Part (pointer);
+        pointer.count = 2;
+        pointer.speed = 2;
+        pointer.dltStart = 2;
+        pointer.delayCreation = 1;
+        pointer.points = new Transform[3];
+        for (int i = 0; i < 3; i++) {
+            pointer.points[i] = new GameObject ("Point" + i).transform;
+            pointer.points[i].parent = pointer.transform;
+            pointer.points[i].localPosition = new Vector3 (i - 1, i % 2, 0);
+        }
+        return pointer.transform.parent.gameObject;
+    }
+
+    public void Command (string line) {
+        string[] words = line.Split (new char[] { ' ' }, 2);
+        switch (words[0]) {
+        case "tap":
+            UnityPlayer.Touch ();
+            UnityPlayer.Frame ();
+            break;
+        case "wait":
+            UnityPlayer.Run (float.Parse (words[1], System.Globalization.CultureInfo.InvariantCulture));
+            break;
+        case "click":
+            Button button = GameObject.FindObjectsOfType<Button> ().FirstOrDefault (b => b.name == words[1]);
+            if (button == null) {
+                Console.WriteLine ("no active button " + words[1]);
+            } else {
+                button.onClick.Invoke ();
+            }
+            break;
+        case "hit":
+            Touch (Settings.deadZoneTag);
+            break;
+        case "pick":
+            Touch (Settings.pointTag);
+            break;
+        case "state":
+            State ();
+            break;
+        default:
+            Console.WriteLine ("unknown command " + line);
+            break;
+        }
+    }
+
+    // What Unity's physics would report: the ball touches the nearest collider with this tag.
+    void Touch (string tag) {
+        Vector3 ball = player.body.transform.position;
+        Collider2D nearest = GameObject.FindObjectsOfType<Collider2D> ().Where (c => c.tag == tag)
+            .OrderBy (c => (c.transform.position - ball).magnitude).FirstOrDefault ();
+        if (nearest == null) {
+            Console.WriteLine ("nothing tagged " + tag);
+        } else {
+            player.body.gameObject.SendMessage ("OnTriggerEnter2D", nearest);
+        }
+    }
+
+    void State () {
+        Console.WriteLine ("state {0} score {1} coins {2} games {3}", GlobalParams.GAME_STATE, Settings.Score, Settings.Coins, Settings.GamesCount);
+        Console.WriteLine ("ball y {0:0.00}{1} camera y {2:0.00}", player.body.transform.position.y,
+            player.body.gameObject.activeInHierarchy ? "" : " (hidden)", game.cam.transform.position.y);
+        foreach (Level level in GameObject.FindObjectsOfType<Level> ()) {
+            Console.WriteLine ("level {0} y {1:0.00}", level.name, level.transform.position.y);
+        }
+        foreach (Collider2D c in GameObject.FindObjectsOfType<Collider2D> ().Where (c => c.tag == Settings.pointTag)) {
+            Console.WriteLine ("pickup y {0:0.00}", c.transform.position.y);
+        }
+        Console.WriteLine ("screens " + string.Join (" ", GameObject.FindObjectsOfType<BaseScene> ().Select (s => s.name)));
+        foreach (Text t in GameObject.FindObjectsOfType<Text> ()) {
+            Console.WriteLine ("text {0}: {1}", t.name, t.text);
+        }
+        foreach (Image i in GameObject.FindObjectsOfType<Image> ()) {
+            Console.WriteLine ("image {0}: {1}", i.name, i.sprite);
+        }
+    }
+}

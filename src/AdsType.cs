@@ -1,0 +1,6 @@
+public enum AdsType {
+    Banner,
+    Interstitial,
+    Video,
+    Rewarded
+}

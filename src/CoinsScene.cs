@@ -1,0 +1,2 @@
+public class CoinsScene : BaseScene {
+}

@@ -1,0 +1,5 @@
+public enum DifficultyLevel {
+    Easy,
+    Medium,
+    Hard
+}

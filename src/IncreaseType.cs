@@ -1,0 +1,4 @@
+public enum IncreaseType {
+    Increase,
+    Decrease
+}

@@ -1,0 +1,4 @@
+public enum MoveDirection {
+    Left,
+    Right
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's Touch.
+namespace UnityEngine
+{
+    public struct Touch
+    {
+        public TouchPhase phase;
+    }
+}
