@@ -197,6 +197,9 @@ public class GameController : MonoBehaviour {
         MyAnalytic.CustomEventStatic ("Death", "total_games", Settings.GamesCount.ToString ());
 
         SoundManager.instance.GameOver ();
+        vibrate = true;
+        StartCoroutine (GameOverVibration ());
+        StartCoroutine (GameOverVibration (0.5f));
 
         GlobalParams.GAME_STATE = GameState.GameOver;
 

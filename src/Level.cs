@@ -24,6 +24,14 @@ public class Level : MonoBehaviour {
 
     public void Destroy()
     {
+        if(components != null)
+        {
+            foreach(ILevelComponent item in components)
+            {
+                if(item != null)
+                    item.Destroy();
+            }
+        }
         // The 0.1 s delay matches the hazards' own delayed destruction.
         Destroy(this.gameObject, 0.1f);
     }
