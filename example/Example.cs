@@ -2,7 +2,9 @@
 // runs it on commands read one a line from standard input.
 using System;
 using System.Linq;
+using Heyzap;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public class Example {
@@ -46,7 +48,7 @@ public class Example {
         sound.gameOverClip = new AudioClip { name = "game over" };
         game.gameObject.AddComponent<MyAnalytic> ();
         game.gameObject.AddComponent<UnityAnalytic> ();
-        game.gameObject.AddComponent<HeyzappAds> ();
+        HeyzappAds ads = game.gameObject.AddComponent<HeyzappAds> ();
         game.levelsDelta = 4;
         game.actPos = 4;
         game.levelsDB = ScriptableObject.CreateInstance<LevelsDatabase> ();
@@ -68,14 +70,33 @@ public class Example {
         foreach (Transform t in screens.transform) {
             t.gameObject.SetActive (t == screens.mainScreen.transform);
         }
-        Add<Button> ("Play", screens.mainScreen.gameObject).onClick.AddListener (() => {
+        Button ("Play", screens.mainScreen, () => {
             screens.mainScreen.Hide ();
             screens.gameScreen.Show ();
             game.StartGame ();
         });
-        Add<Button> ("Continue", screens.deadScreen.gameObject).onClick.AddListener (game.ContinueCoins);
-        Add<Button> ("Again", screens.deadScreen.gameObject).onClick.AddListener (game.Again);
-        Add<Button> ("Back", screens.coinsScreen.gameObject).onClick.AddListener (screens.coinsScreen.Back);
+        Button ("Settings", screens.mainScreen, () => screens.settingsScreen.Show (screens.mainScreen));
+        Button ("AdsTest", screens.settingsScreen, ads.OpenAdsTest);
+        Button ("Back", screens.settingsScreen, screens.settingsScreen.Back);
+        Button ("Continue", screens.deadScreen, game.ContinueCoins);
+        Button ("Again", screens.deadScreen, game.Again);
+        Button ("Back", screens.coinsScreen, screens.coinsScreen.Back);
+
+        // Free coins for a rewarded video: an icon while one is ready, a label while none is.
+        ShowButtonAdsController free = Button ("FreeCoins", screens.coinsScreen, null).AddComponent<ShowButtonAdsController> ();
+        free.type = AdsType.Rewarded;
+        AddCoinsController pay = free.gameObject.AddComponent<AddCoinsController> ();
+        pay.coinsCount = game.continueCost;
+        free.handler = pay;
+        free.jointObjects = new GameObject[] { Add<Image> ("VideoIcon", free.gameObject).gameObject };
+        Text noVideo = Add<Text> ("NoVideo", free.gameObject);
+        noVideo.text = "No video yet";
+        noVideo.gameObject.SetActive (false);
+        free.nonAdsObjects = new GameObject[] { noVideo.gameObject };
+        ButtonRewardedVideo rewarded = Add<ButtonRewardedVideo> ("RewardedHolder", screens.coinsScreen.gameObject);
+        rewarded.btn = Button ("RewardedVideo", rewarded, HeyzappAds.ShowRewardedVideoAd);
+        ButtonVideoShow video = Add<ButtonVideoShow> ("VideoHolder", screens.coinsScreen.gameObject);
+        video.btn = Button ("Video", video, HeyzappAds.ShowVideoAd);
 
         scene.SetActive (true);
         UnityPlayer.Frame ();
@@ -85,6 +106,14 @@ public class Example {
         GameObject o = new GameObject (name);
         o.transform.parent = parent.transform;
         return o.AddComponent<T> ();
+    }
+
+    static GameObject Button (string name, Component parent, UnityAction click) {
+        Button button = Add<Button> (name, parent.gameObject);
+        if (click != null) {
+            button.onClick.AddListener (click);
+        }
+        return button.gameObject;
     }
 
     // A level prefab with its hazard on a child.
@@ -193,6 +222,7 @@ public class Example {
         Console.WriteLine ("state {0} score {1} coins {2} games {3}", GlobalParams.GAME_STATE, Settings.Score, Settings.Coins, Settings.GamesCount);
         Console.WriteLine ("ball y {0:0.00}{1} camera y {2:0.00}", player.body.transform.position.y,
             player.body.gameObject.activeInHierarchy ? "" : " (hidden)", game.cam.transform.position.y);
+        Console.WriteLine ("ads ready: interstitial {0} video {1} rewarded {2}", HZInterstitialAd.IsAvailable (), HZVideoAd.IsAvailable (), HZIncentivizedAd.IsAvailable ());
         foreach (Level level in GameObject.FindObjectsOfType<Level> ()) {
             Console.WriteLine ("level {0} y {1:0.00}", level.name, level.transform.position.y);
         }

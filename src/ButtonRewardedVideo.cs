@@ -13,7 +13,7 @@ public class ButtonRewardedVideo : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows this object only while a rewarded ad is ready, checking once a second.
+    /// Shows btn only while a rewarded ad is ready, checking once a second.
     /// </summary>
     IEnumerator Checker()
     {
@@ -21,11 +21,11 @@ public class ButtonRewardedVideo : MonoBehaviour {
         {
             if (Heyzap.HZIncentivizedAd.IsAvailable())
             {
-                gameObject.SetActive(true);
+                btn.SetActive(true);
             }
             else
             {
-                gameObject.SetActive(false);
+                btn.SetActive(false);
             }
             yield return new WaitForSeconds(1f);
         }

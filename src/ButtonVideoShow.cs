@@ -12,7 +12,7 @@ public class ButtonVideoShow : MonoBehaviour {
     }
 
     /// <summary>
-    /// Shows this object only while a video ad is ready, checking once a second; it requests no ad
+    /// Shows btn only while a video ad is ready, checking once a second; it requests no ad
     /// itself.
     /// </summary>
     IEnumerator Checker()
@@ -21,11 +21,11 @@ public class ButtonVideoShow : MonoBehaviour {
         {
             if (Heyzap.HZVideoAd.IsAvailable())
             {
-                gameObject.SetActive(true);
+                btn.SetActive(true);
             }
             else
             {
-                gameObject.SetActive(false);
+                btn.SetActive(false);
             }
             yield return new WaitForSeconds(1f);
         }

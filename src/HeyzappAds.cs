@@ -37,6 +37,18 @@ public class HeyzappAds : MonoBehaviour {
         }
     }
 
+    public static int RewardedAdsCount
+    {
+        get
+        {
+            return PlayerPrefs.GetInt(REVARDED_ADS_COUNT);
+        }
+        set
+        {
+            PlayerPrefs.SetInt(REVARDED_ADS_COUNT, value);
+        }
+    }
+
     public bool bannerEnable = true;
 
     static HZInterstitialAd.AdDisplayListener listener;
@@ -114,11 +126,11 @@ public class HeyzappAds : MonoBehaviour {
         HZVideoAd.SetDisplayListener(listener2);
         HZIncentivizedAd.AdDisplayListener listener3 = delegate (string adState, string adTag)
         {
-            // Rewarded shows increment VideoAdsCount, the same counter plain video shows use.
+            // Rewarded shows have their own counter, apart from plain video shows.
             if (adState.Equals("show"))
             {
-                VideoAdsCount++;
-                MyAnalytic.ShowAdsStatic("Rewarded", VideoAdsCount);
+                RewardedAdsCount++;
+                MyAnalytic.ShowAdsStatic("Rewarded", RewardedAdsCount);
             }
             if (adState.Equals("click"))
             {
