@@ -51,8 +51,8 @@ public class Example {
         HeyzappAds ads = game.gameObject.AddComponent<HeyzappAds> ();
         game.levelsDelta = 4;
         game.actPos = 4;
-        game.levelsDB = ScriptableObject.CreateInstance<LevelsDatabase> ();
-        game.levelsDB.levels = new GameObject[] { Strip (), Ring (), Pulse (), Pointer () };
+        ScriptableObject.CreateInstance<LevelsDatabase> ().levels = new GameObject[] { Strip (), Ring (), Pulse (), Pointer () };
+        game.levelsDB = LevelsDatabase.Instance;
         GameObject point = UnityPlayer.Prefab ("Pickup");
         point.tag = Settings.pointTag;
         point.AddComponent<CircleCollider2D> ();
@@ -78,6 +78,28 @@ public class Example {
         Button ("Settings", screens.mainScreen, () => screens.settingsScreen.Show (screens.mainScreen));
         Button ("AdsTest", screens.settingsScreen, ads.OpenAdsTest);
         Button ("Back", screens.settingsScreen, screens.settingsScreen.Back);
+        Button ("About", screens.mainScreen, () => screens.aboutScreen.Show (screens.mainScreen));
+        Button ("Back", screens.aboutScreen, screens.aboutScreen.Back);
+        LocalizeImage logo = Add<LocalizeImage> ("Logo", screens.mainScreen.gameObject);
+        logo.img = logo.gameObject.AddComponent<Image> ();
+        logo.db = ScriptableObject.CreateInstance<LanguageImgController> ();
+        logo.db.defaultImg = new Sprite { name = "logo ru" };
+        logo.db.lines = new ImgValue[] { new ImgValue { language = SystemLanguage.English, val = new Sprite { name = "logo en" } } };
+        CitationController citation = Add<CitationController> ("Citation", screens.aboutScreen.gameObject);
+        citation.label = Add<Text> ("Quote", citation.gameObject);
+        citation.author = Add<Text> ("Author", citation.gameObject);
+        citation.citates = new LanguageController[] { Phrase ("Выше только небо", "Only the sky is higher"), Phrase ("Прыгай", "Jump") };
+        citation.authors = new LanguageController[] { Phrase ("Аноним", "Anonymous"), Phrase ("Мяч", "The ball") };
+        Button ("Site", screens.aboutScreen, null).AddComponent<OpenUrl> ().url = "https://example.org/climber";
+        SendMailController mail = Button ("Mail", screens.aboutScreen, null).AddComponent<SendMailController> ();
+        mail.GetComponent<Button> ().onClick.AddListener (mail.SendMail);
+        mail.mail = "climber@example.org";
+        mail.subject = "Climber feedback";
+        mail.body = "Hello team,\nthe ball jumps well.";
+        Text russianOnly = Add<Text> ("RussianOnly", screens.aboutScreen.gameObject);
+        russianOnly.text = "Сделано в России";
+        russianOnly.gameObject.AddComponent<DisableObjectController> ().language = new SystemLanguage[] { SystemLanguage.Russian };
+        Add<Text> ("FPS", screens.gameScreen.gameObject).gameObject.AddComponent<FPSprofiler> ();
         Button ("Continue", screens.deadScreen, game.ContinueCoins);
         Button ("Again", screens.deadScreen, game.Again);
         Button ("Back", screens.coinsScreen, screens.coinsScreen.Back);
@@ -114,6 +136,13 @@ public class Example {
             button.onClick.AddListener (click);
         }
         return button.gameObject;
+    }
+
+    static LanguageController Phrase (string russian, string english) {
+        LanguageController phrase = ScriptableObject.CreateInstance<LanguageController> ();
+        phrase.defaultStr = russian;
+        phrase.lines = new StringValue[] { new StringValue { language = SystemLanguage.English, val = english } };
+        return phrase;
     }
 
     // A level prefab with its hazard on a child.

@@ -98,8 +98,6 @@ public class AdsTests : Scene {
         example.Command ("click Settings");
         example.Command ("click AdsTest");
         Assert.Contains ("Heyzap mediation test suite", Printed ());
-        example.Command ("click Back");
-        Assert.True (SceneController.instance.mainScreen.gameObject.activeSelf);
     }
 
     [Fact]

@@ -61,9 +61,8 @@ namespace UnityEngine
 
         public static void Clear()
         {
-            foreach (GameObject o in Object.loaded.OfType<GameObject>().Where(o => o.transform.parent == null).ToList())
+            foreach (Object o in Object.loaded.ToList())
                 o.DestroyNow();
-            Object.loaded.Clear();
             Object.dueDestroys.Clear();
             Coroutine.running.Clear();
             Input.touching = false;
