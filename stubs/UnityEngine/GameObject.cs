@@ -15,10 +15,6 @@ namespace UnityEngine
         public int layer;
         public bool activeSelf = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, false)
         {
         }

@@ -8,11 +8,10 @@ namespace UnityEngine
 
         public Vector2 velocity;
         public bool simulated = true;
-        public float gravityScale = 1f;
 
         internal void Step(float dt)
         {
-            velocity = velocity + gravity * (gravityScale * dt);
+            velocity = velocity + gravity * dt;
             transform.position += (Vector3)velocity * dt;
         }
     }
