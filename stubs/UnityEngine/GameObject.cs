@@ -1,8 +1,6 @@
 // Stand-in for Unity's GameObject: components, tag, layer and the active state.
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {

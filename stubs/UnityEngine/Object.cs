@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Object: names, the destroyed check, copying and destroying.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
