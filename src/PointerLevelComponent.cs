@@ -31,6 +31,7 @@ public class PointerLevelComponent : ILevelComponent {
         {
             Destroy(o.gameObject, 0.1f);
         }
+        Destroy(base.gameObject, 0.1f);
     }
 
     void Update () {

@@ -6,7 +6,7 @@ public class UnityAnalytic : Analytic
 {
     void Start()
     {
-        analyticName = gameObject.GetType().ToString();
+        analyticName = GetType().ToString();
     }
 
     public override void ButtonClick(string btnKey)

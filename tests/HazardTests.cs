@@ -68,6 +68,14 @@ public class HazardTests : Scene {
     }
 
     [Fact]
+    public void DestroyedPointerMakesNoMoreCopies () {
+        PointerLevelComponent pointer = Hazard<PointerLevelComponent> (3);
+        pointer.Destroy ();
+        UnityPlayer.Run (2);
+        Assert.Empty (Object.FindObjectsOfType<PointerObjectController> ());
+    }
+
+    [Fact]
     public void DestroyedLevelTakesItsHazardsAway () {
         foreach (GameObject prefab in game.levelsDB.levels) {
             Object.Instantiate (prefab);
