@@ -20,15 +20,15 @@ public class GameController : MonoBehaviour {
     [Header("Points")]
     public GameObject[] points;
     /// <summary>
-    /// Y where the next level is placed; grows by levelsDelta per level and is reset from actPosVal
-    /// on restart.
+    /// Y where the next level is placed; grows by levelsDelta per level and is reset from
+    /// startActPos on restart.
     /// </summary>
     public float actPos;
-    float actPosVal;
+    float startActPos;
     int index;
 
     bool vibrate;
-    int gamesCount;
+    int restartCount;
     int adsFrequency = 2;
     public int continueCost = 10;
 
@@ -43,7 +43,7 @@ public class GameController : MonoBehaviour {
 
         levelsDB.InitBlocks ();
         // Keep the starting height so ClearScene can rewind actPos for a new run.
-        actPosVal = actPos;
+        startActPos = actPos;
 
         input.AddTouchHandler (player.Jump);
         player.gameOver.AddListener (GameOver);
@@ -75,10 +75,10 @@ public class GameController : MonoBehaviour {
         float dist = 1;
         if (pointsOnScene.Count > 1) {
             try {
-                dist = (pointsOnScene[pointsOnScene.Count - 2]).transform.position.y;
+                dist = pointsOnScene[pointsOnScene.Count - 2].transform.position.y;
             } catch {
                 try {
-                    dist = (pointsOnScene[pointsOnScene.Count - 1]).transform.position.y;
+                    dist = pointsOnScene[pointsOnScene.Count - 1].transform.position.y;
                 } catch {
                 }
             }
@@ -136,7 +136,6 @@ public class GameController : MonoBehaviour {
             GameObject oldPoint = pointsOnScene.First();
             pointsOnScene.Remove(oldPoint);
             Destroy(oldPoint);
-            oldPoint = null;
         } else {
             InitLevel();
         }
@@ -144,11 +143,11 @@ public class GameController : MonoBehaviour {
 
     void InitLevel () {
         GameObject prefab = levelsDB.GetLevel (index);
-        int nullchek = 0;
+        int nullCheck = 0;
         // Skip up to 10 empty indices; if all are empty, Instantiate gets null.
-        while (prefab == null && nullchek<10) {
+        while (prefab == null && nullCheck<10) {
             index++;
-            nullchek++;
+            nullCheck++;
 
             prefab = levelsDB.GetLevel (index);
         }
@@ -162,12 +161,12 @@ public class GameController : MonoBehaviour {
             level.transform.position.z);
         index++;
 
-        GameObject pointPrefab = Instantiate(points[UnityEngine.Random.Range(0, points.Length)]);
-        pointPrefab.layer = 0;
+        GameObject point = Instantiate(points[Random.Range(0, points.Length)]);
+        point.layer = 0;
         // Each pickup sits halfway between its level and the next; with levelsDelta 6 and actPos
         // 12 it goes at 15.
-        pointPrefab.transform.position = new Vector3(pointPrefab.transform.position.x, actPos + levelsDelta / 2f, pointPrefab.transform.position.z);
-        pointsOnScene.Add(pointPrefab);
+        point.transform.position = new Vector3(point.transform.position.x, actPos + levelsDelta / 2f, point.transform.position.z);
+        pointsOnScene.Add(point);
         actPos += levelsDelta;
     }
 
@@ -179,16 +178,13 @@ public class GameController : MonoBehaviour {
         }
         levels.Clear ();
 
-        foreach (GameObject points in pointsOnScene ) {
-            Destroy(points);
+        foreach (GameObject point in pointsOnScene ) {
+            Destroy(point);
         }
         pointsOnScene.Clear ();
     }
 
 
-    /// <summary>
-    /// Game overs this instance.
-    /// </summary>
     public void GameOver () {
 
         player.DestroyPlayer ();
@@ -199,18 +195,18 @@ public class GameController : MonoBehaviour {
         SoundManager.instance.GameOver ();
         vibrate = true;
         StartCoroutine (GameOverVibration ());
-        StartCoroutine (GameOverVibration (0.5f));
+        StartCoroutine (StopVibration (0.5f));
 
         GlobalParams.GAME_STATE = GameState.GameOver;
 
         SceneController.instance.deadScreen.Show ();
     }
-    IEnumerator GameOverVibration (float t) {
+    IEnumerator StopVibration (float t) {
         yield return new WaitForSeconds (t);
         vibrate = false;
     }
     /// <summary>
-    /// Vibrates every frame until the timed overload clears vibrate.
+    /// Vibrates every frame until StopVibration clears vibrate.
     /// </summary>
     IEnumerator GameOverVibration () {
         while (vibrate) {
@@ -230,15 +226,15 @@ public class GameController : MonoBehaviour {
     }
 
     public void Continue () {
-        int addLevels = 0;
+        int levelIndex = 0;
         // With more than two levels the player respawns under the second-oldest, otherwise under
         // the oldest.
         if (levels.Count > 2) {
-            addLevels = 1;
+            levelIndex = 1;
         }
 
         // Needs at least one level in the list.
-        Vector3 posNew = levels[addLevels].transform.position;
+        Vector3 posNew = levels[levelIndex].transform.position;
         posNew.y -= levelsDelta / 2;
 
         player.body.transform.position = posNew;
@@ -259,9 +255,9 @@ public class GameController : MonoBehaviour {
     public void Again () {
         levelsDB.InitBlocks ();
         index = 0;
-        // gamesCount counts restarts, so with adsFrequency 2 an ad shows on the 2nd, 4th, ...
-        // restart, never on the first.
-        if (gamesCount != 0 && gamesCount % adsFrequency == 0 && !Settings.NOADS) {
+        // restartCount counts the earlier restarts, so with adsFrequency 2 an ad shows on the 3rd,
+        // 5th, ... restart, never on the first two.
+        if (restartCount != 0 && restartCount % adsFrequency == 0 && !Settings.NOADS) {
             HeyzappAds.ShowInterstitialAd ();
         }
 
@@ -279,11 +275,11 @@ public class GameController : MonoBehaviour {
         SceneController.instance.deadScreen.Hide ();
         SceneController.instance.mainScreen.Show ();
 
-        gamesCount++;
+        restartCount++;
     }
 
     void ClearScene () {
-        actPos = actPosVal;
+        actPos = startActPos;
         ClearLevels ();
         cam.ToStart ();
     }
