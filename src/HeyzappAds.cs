@@ -8,7 +8,7 @@ public class HeyzappAds : MonoBehaviour {
     /// </summary>
     public static readonly string VIDEO_ADS_COUNT = "videoAdsC";
     public static readonly string INTERSTITIAL_ADS_COUNT = "InterstitialAdsC";
-    public static readonly string REVARDED_ADS_COUNT = "revardedAdsC";
+    public static readonly string REWARDED_ADS_COUNT = "revardedAdsC";
 
     /// <summary>
     /// Persisted show count; reads 0 while the key has never been written.
@@ -41,20 +41,16 @@ public class HeyzappAds : MonoBehaviour {
     {
         get
         {
-            return PlayerPrefs.GetInt(REVARDED_ADS_COUNT);
+            return PlayerPrefs.GetInt(REWARDED_ADS_COUNT);
         }
         set
         {
-            PlayerPrefs.SetInt(REVARDED_ADS_COUNT, value);
+            PlayerPrefs.SetInt(REWARDED_ADS_COUNT, value);
         }
     }
 
     public bool bannerEnable = true;
 
-    static HZInterstitialAd.AdDisplayListener listener;
-    static HZVideoAd.AdDisplayListener listener2;
-    static HZIncentivizedAd.AdDisplayListener listener3;
-    static HZBannerAd.AdDisplayListener listener4;
     /// <summary>
     /// The SDK is started first, and callbacks are registered before any fetch so that fetch
     /// failures get logged.
@@ -74,7 +70,7 @@ public class HeyzappAds : MonoBehaviour {
 
     void SetCallbacks()
     {
-        HZInterstitialAd.AdDisplayListener listener = delegate (string adState, string adTag)
+        HZInterstitialAd.AdDisplayListener interstitialListener = delegate (string adState, string adTag)
         {
             // States are matched by exact string. The count is incremented before logging, so the
             // first show reports 1.
@@ -99,8 +95,8 @@ public class HeyzappAds : MonoBehaviour {
                 MyAnalytic.CustomEventStatic("ADS_fails", "Interstitial_fetch_failed", string.Empty);
             }
         };
-        HZInterstitialAd.SetDisplayListener(listener);
-        HZVideoAd.AdDisplayListener listener2 = delegate (string adState, string adTag)
+        HZInterstitialAd.SetDisplayListener(interstitialListener);
+        HZVideoAd.AdDisplayListener videoListener = delegate (string adState, string adTag)
         {
             if (adState.Equals("show"))
             {
@@ -123,8 +119,8 @@ public class HeyzappAds : MonoBehaviour {
                 MyAnalytic.CustomEventStatic("ADS_fails", "Video_fetch_failed", string.Empty);
             }
         };
-        HZVideoAd.SetDisplayListener(listener2);
-        HZIncentivizedAd.AdDisplayListener listener3 = delegate (string adState, string adTag)
+        HZVideoAd.SetDisplayListener(videoListener);
+        HZIncentivizedAd.AdDisplayListener rewardedListener = delegate (string adState, string adTag)
         {
             // Rewarded shows have their own counter, apart from plain video shows.
             if (adState.Equals("show"))
@@ -148,7 +144,7 @@ public class HeyzappAds : MonoBehaviour {
                 MyAnalytic.CustomEventStatic("ADS_fails", "Rewarded_fetch_failed", string.Empty);
             }
         };
-        HZIncentivizedAd.SetDisplayListener(listener3);
+        HZIncentivizedAd.SetDisplayListener(rewardedListener);
     }
 
     private void ShowBanner()
@@ -159,14 +155,14 @@ public class HeyzappAds : MonoBehaviour {
             HZBannerShowOptions options = new HZBannerShowOptions();
             options.Position = HZBannerShowOptions.POSITION_BOTTOM;
             
-            HZBannerAd.AdDisplayListener listener4 = delegate (string adState, string adTag)
+            HZBannerAd.AdDisplayListener bannerListener = delegate (string adState, string adTag)
             {
                 if (adState == "click")
                 {
                     MyAnalytic.CustomEventStatic("ADS", "Banner_click", string.Empty);
                 }
             };
-            HZBannerAd.SetDisplayListener(listener4);
+            HZBannerAd.SetDisplayListener(bannerListener);
             HZBannerAd.ShowWithOptions(options);
         }
     }
