@@ -31,13 +31,13 @@ public class PointerLevelComponent : ILevelComponent {
         {
             Destroy(o.gameObject, 0.1f);
         }
-        Destroy(base.gameObject, 0.1f);
+        Destroy(gameObject, 0.1f);
     }
 
     void Update () {
         foreach(PointerObjectController o in components)
         {
-            o.GetComponent<PointerObjectController>().UpdatePos();
+            o.UpdatePos();
         }
     }
 
@@ -51,7 +51,7 @@ public class PointerLevelComponent : ILevelComponent {
                 // All copies start at the first point, so points needs at least one entry.
                 o.transform.localPosition = points[0].transform.localPosition;
                 PointerObjectController pc = o.AddComponent<PointerObjectController>();
-                o.GetComponent<PointerObjectController>().Activate(this, speed * dltStart);
+                pc.Activate(this, speed * dltStart);
 
                 o.SetActive(true);
                 components.Add(pc);

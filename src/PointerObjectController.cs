@@ -12,7 +12,7 @@ public class PointerObjectController : MonoBehaviour {
     /// <summary>
     /// Starts at -1 so the first GetNextPoint targets point 0.
     /// </summary>
-    int poinIndex = -1;
+    int pointIndex = -1;
     public void Activate(PointerLevelComponent pc, float speed)
     {
         this.pc = pc;
@@ -50,9 +50,9 @@ public class PointerObjectController : MonoBehaviour {
 
     void GetNextPoint()
     {
-        poinIndex++;
-        if(poinIndex >= pc.points.Length)
-            poinIndex = 0;
-        point = pc.points[poinIndex].localPosition;
+        pointIndex++;
+        if(pointIndex >= pc.points.Length)
+            pointIndex = 0;
+        point = pc.points[pointIndex].localPosition;
     }
 }

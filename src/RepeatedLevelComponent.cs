@@ -90,7 +90,7 @@ public class RepeatedLevelComponent : ILevelComponent {
         {
             Destroy(o, 0.1f);
         }
-        Destroy(base.gameObject, 0.1f);
+        Destroy(gameObject, 0.1f);
     }
 
 	// Update is called once per frame
@@ -109,7 +109,7 @@ public class RepeatedLevelComponent : ILevelComponent {
                
                 if(o.transform.localPosition.x <= -width/2)
                {
-                   Remove(o);
+                   Wrap(o);
                }
            }
            else
@@ -118,7 +118,7 @@ public class RepeatedLevelComponent : ILevelComponent {
 
                if(o.transform.localPosition.x >= width/2)
                {
-                   Remove(o);
+                   Wrap(o);
                }
            }
         }
@@ -128,7 +128,7 @@ public class RepeatedLevelComponent : ILevelComponent {
     /// The wrapped copy goes one dlt beyond its list neighbour, which is the rear copy for that
     /// direction, keeping spacing even.
     /// </summary>
-    void Remove(GameObject o)
+    void Wrap(GameObject o)
     {
         int index = components.IndexOf(o);
 

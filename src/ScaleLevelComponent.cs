@@ -13,7 +13,7 @@ public class ScaleLevelComponent : ILevelComponent {
     public IncreaseType type;
     public LerpType lerp;
 
-    float lerpDeltaCoff = 0.94f;
+    float lerpDeltaCoef = 0.94f;
 
     // Use this for initialization
     void Start () {
@@ -30,7 +30,7 @@ public class ScaleLevelComponent : ILevelComponent {
 
     public override void Destroy()
     {
-        Destroy(base.gameObject);
+        Destroy(gameObject);
     }
 	
 	// Update is called once per frame
@@ -47,7 +47,7 @@ public class ScaleLevelComponent : ILevelComponent {
 
     void Scale(Vector3 fin)
     {
-        bool limitKey = false;
+        bool limitReached = false;
         if(lerp == LerpType.Lerp)
         {
             this.transform.localScale = Vector3.Lerp(this.transform.localScale, fin, Time.deltaTime*speedScale);
@@ -56,18 +56,18 @@ public class ScaleLevelComponent : ILevelComponent {
             {
                 // Lerp never reaches its target, so growing turns back at 94% of the big scale's
                 // magnitude.
-                if(this.transform.localScale.magnitude >= fin.magnitude*lerpDeltaCoff)
+                if(this.transform.localScale.magnitude >= fin.magnitude*lerpDeltaCoef)
                 {
-                    limitKey = true;
+                    limitReached = true;
                 }
             }
             else
             {
                 // Shrinking turns back at 114% (0.2 + 0.94) of the small scale's magnitude, since
                 // Lerp also never lands on it.
-                if(this.transform.localScale.magnitude <= fin.magnitude*(0.2f+lerpDeltaCoff))
+                if(this.transform.localScale.magnitude <= fin.magnitude*(0.2f+lerpDeltaCoef))
                 {
-                    limitKey = true;
+                    limitReached = true;
                 }
             }
         }
@@ -78,11 +78,11 @@ public class ScaleLevelComponent : ILevelComponent {
             // MoveTowards lands exactly on the target, so an exact check works here.
             if(this.transform.localScale == fin)
             {
-                    limitKey = true;
+                    limitReached = true;
             }
         }
 
-        if(limitKey)
+        if(limitReached)
         {
             if(type == IncreaseType.Increase)
             {
