@@ -20,9 +20,8 @@ public class CameraController : MonoBehaviour {
         {
             newPos = new Vector3(target.position.x, target.position.y, transform.position.z);
         }
-        float d = Time.deltaTime;
         // Closes a fraction of the gap each frame; speed 5 at 60 fps moves about 8% of it.
-        transform.position = Vector3.Lerp(transform.position, newPos, d * speed);
+        transform.position = Vector3.Lerp(transform.position, newPos, Time.deltaTime * speed);
     }
 
     public void NewPos(Vector3 p )

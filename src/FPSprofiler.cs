@@ -5,7 +5,7 @@ using System;
 
 [RequireComponent (typeof(Text))]
 public class FPSprofiler : MonoBehaviour {
-	private Text t;
+	private Text label;
 	/// <summary>
 	/// Starts high so the first real frame after the delay replaces it.
 	/// </summary>
@@ -14,7 +14,7 @@ public class FPSprofiler : MonoBehaviour {
 	private bool loadEnd = false;
 	
 	void Start(){
-		t = GetComponent<Text>();
+		label = GetComponent<Text>();
 		StartCoroutine(LoadGame());
 	}
 	
@@ -30,7 +30,7 @@ public class FPSprofiler : MonoBehaviour {
 			minFps = current;
 		}
 		
-		t.text = String.Format("FPS : {0:0} \nMIN FPS : {1:0} \nMAX FPS : {2:0} \n", current, minFps, maxFps);
+		label.text = String.Format("FPS : {0:0} \nMIN FPS : {1:0} \nMAX FPS : {2:0} \n", current, minFps, maxFps);
 	}
 	
 	IEnumerator LoadGame(){

@@ -15,6 +15,6 @@ public class SceneController : MonoBehaviour {
 	void Start()
 	{
 		// Set in Start, not Awake, so other scripts' Awake sees instance still null.
-		instance = gameObject.GetComponent<SceneController>();
+		instance = this;
 	}
 }

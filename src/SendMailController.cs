@@ -12,11 +12,10 @@ public class SendMailController : MonoBehaviour {
 	
 	private void SendEmail()
 	{
-		string email = mail;
 		string subject = MyEscapeURL(this.subject);
 		string body = MyEscapeURL(this.body);
 		// Only subject and body are escaped; the address is passed as it is.
-		Application.OpenURL("mailto:" + email + "?subject=" + subject + "&body=" + body);
+		Application.OpenURL("mailto:" + mail + "?subject=" + subject + "&body=" + body);
 		}
 	
 	string MyEscapeURL (string url)

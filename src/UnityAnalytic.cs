@@ -11,10 +11,9 @@ public class UnityAnalytic : Analytic
 
     public override void ButtonClick(string btnKey)
     {
-        string type = "Buttons";
         Dictionary<string, object> d = new Dictionary<string, object>();
         d.Add("click", btnKey);
-        Analytics.CustomEvent(type, d);
+        Analytics.CustomEvent("Buttons", d);
     }
 
     /// <summary>
@@ -22,26 +21,23 @@ public class UnityAnalytic : Analytic
     /// </summary>
     public override void ShowAds(string type, int count)
     {
-        string type2 = "ADS";
         Dictionary<string, object> d = new Dictionary<string, object>();
         d.Add(type, count);
-        Analytics.CustomEvent(type2, d);
+        Analytics.CustomEvent("ADS", d);
     }
 
     public override void OpenScene(string sceneName)
     {
-        string type = "Scene";
         Dictionary<string, object> d = new Dictionary<string, object>();
         d.Add("open", sceneName);
-        Analytics.CustomEvent(type, d);
+        Analytics.CustomEvent("Scene", d);
     }
 
     public override void CustomEvent(string eventType, string eventName, string value)
     {
-        string type = eventType;
         Dictionary<string, object> d = new Dictionary<string, object>();
         d.Add(eventName, value);
-        Analytics.CustomEvent(type, d);
+        Analytics.CustomEvent(eventType, d);
     }
 
     /// <summary>
@@ -49,9 +45,8 @@ public class UnityAnalytic : Analytic
     /// </summary>
     public override void CustomEvent(string eventType)
     {
-        string type = eventType;
         Dictionary<string, object> d = new Dictionary<string, object>();
         d.Add(eventType, 1);
-        Analytics.CustomEvent(type, d);
+        Analytics.CustomEvent(eventType, d);
     }
 }
